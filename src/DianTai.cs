@@ -406,12 +406,16 @@ namespace DianTai
                 }
                 else if (radioButtonCTRL.Checked == true) 
                 {
-                    // Control-board frames carry 256 bytes with a plain byte sum and no padding.
-                    // The stream must hold 256 more bytes at CntNum or ReadByte throws
-                    // EndOfStreamException.
+                    // Control-board frames carry 256 bytes with a plain byte sum. As on the
+                    // built-in radio path, the rest of the last page is filled with 0xFF, so a
+                    // 1000-byte file sends 232 file bytes plus 24 padding bytes in its fourth
+                    // frame, and CntNum ends at 1024.
                     for (int i = 0; i < 256; i++)
                     {
-                        CMD_DATA_BYTE[i] = BinRead.ReadByte();
+                        if (DWNInfo.CntNum >= DWNInfo.Len)
+                            CMD_DATA_BYTE[i] = 0xFF;
+                        else
+                            CMD_DATA_BYTE[i] = BinRead.ReadByte();
                         chksum += CMD_DATA_BYTE[i];//求和校验
                         DWNInfo.CntNum++;
                     }

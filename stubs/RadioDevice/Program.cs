@@ -1,0 +1,91 @@
+// Stand-in for the radio at the far end of the serial line. It plays one device, a control board
+// (ctrl, 256-byte pages) or a built-in radio (inside, 512-byte pages), answers DianTai's upgrade
+// commands as that device would, and at the finish command ("ISP finish", the bytes of
+// CMD_FINISH_BYTE) writes the image it received to a file.
+// Usage: mono RadioDevice.exe ctrl|inside PORT IMAGE
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Text;
+using System.Threading;
+
+namespace RadioDevice
+{
+    static class Program
+    {
+        static SerialPort port;
+
+        static void Reply(string text)
+        {
+            // A real line and device take time to answer; DianTai drops an ack that comes back
+            // before its Write returns.
+            Thread.Sleep(10);
+            port.Write(text);
+        }
+
+        static bool FrameIsGood(byte[] frame, bool inside)
+        {
+            int length = inside ? 512 : 256;
+            int sum = 0;
+            for (int i = 0; i < length; i++)
+                sum += inside ? frame[i] ^ 0x33 : frame[i];
+            bool good = frame[length] == (byte)(sum >> 8) && frame[length + 1] == (byte)sum;
+            return inside ? good && frame[length + 2] == 0x03 : good;
+        }
+
+        static void Main(string[] args)
+        {
+            bool inside = args[0] == "inside";
+            var image = new List<byte>();
+            var command = new StringBuilder();
+            int boots = 0;
+            port = new SerialPort(args[1], 115200);
+            port.Open();
+            port.DiscardInBuffer();
+            Console.WriteLine(args[0] + " on " + args[1]);
+            while (true)
+            {
+                command.Append((char)port.ReadByte());
+                string text = command.ToString();
+                if (text.EndsWith("@$*%&#'\"", StringComparison.Ordinal))
+                {
+                    boots++;
+                    Console.WriteLine("boot " + boots);
+                    Reply(inside && boots == 2 ? "\r\nACK\r\ninto boot\r\n" : "\r\nACK");
+                }
+                else if (text.EndsWith("boot_start", StringComparison.Ordinal))
+                {
+                    Console.WriteLine("boot_start");
+                    image.Clear();
+                    Reply("\r\nboot start\r\n");
+                }
+                else if (text.EndsWith("write page", StringComparison.Ordinal))
+                {
+                    Console.WriteLine("write page");
+                    Reply("\r\nget page\r\n");
+                    byte[] frame = new byte[515];
+                    for (int read = 0; read < frame.Length; )
+                        read += port.Read(frame, read, frame.Length - read);
+                    if (FrameIsGood(frame, inside))
+                    {
+                        image.AddRange(new ArraySegment<byte>(frame, 0, inside ? 512 : 256));
+                        Console.WriteLine("page " + image.Count / (inside ? 512 : 256) + " write OK");
+                        Reply("\r\nwrite OK\r\n");
+                    }
+                    else
+                        Console.WriteLine("page with a wrong sum, no answer");
+                }
+                else if (text.EndsWith("ISP finish", StringComparison.Ordinal))
+                {
+                    File.WriteAllBytes(args[2], image.ToArray());
+                    Console.WriteLine("ISP finish: " + image.Count + " bytes written to " + args[2]);
+                    boots = 0;
+                }
+                else
+                    continue;
+                command.Clear();
+            }
+        }
+    }
+}
