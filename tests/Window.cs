@@ -82,7 +82,7 @@ namespace DianTai.Tests
             var box = Dialog(f => f.GetType().Name == "MessageBoxForm", seconds);
             var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             Press(box, button);
-            // Disposed once MessageBox.Show has returned to the code that called it.
+            // No longer modal once its message loop has ended and MessageBox.Show returns.
             Assert.True(Until(() => !box.Modal));
             return text;
         }
