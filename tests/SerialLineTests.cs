@@ -39,7 +39,6 @@ namespace DianTai.Tests
 
                 string file = Window.Firmware(".upg", 1000);
                 w.Check("radioButtonCTRL");
-                w.Click("buttonBrowse");
                 w.ChooseFile(file);
                 Assert.Equal("1000", w.Text("textBoxDWNBinFileSize"));
                 Assert.Equal(file, w.Text("textBoxBrowse"));
@@ -53,7 +52,6 @@ namespace DianTai.Tests
             using (var w = new Window())
             {
                 w.Check("radioButtonCTRL");
-                w.Click("buttonBrowse");
                 w.ChooseFile(Window.Firmware(".upg", 1000));
                 w.Click("buttonUpdateStart");
                 Assert.Equal("串口未打开！", w.Message());

@@ -87,8 +87,10 @@ namespace DianTai.Tests
             return text;
         }
 
+        /// <summary>Clicks 打开文件 and chooses the file in its dialog.</summary>
         public void ChooseFile(string path)
         {
+            Click("buttonBrowse");
             var dialog = Dialog(f => f.Text == "Open");
             dialog.Invoke((Action)(() => All(dialog).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path));
             Press(dialog, "Open");
@@ -112,7 +114,6 @@ namespace DianTai.Tests
         {
             string file = Firmware(extension, size);
             Check(target);
-            Click("buttonBrowse");
             ChooseFile(file);
             Set("comboBoxSerialPort", Port);
             Click("buttonTurnOn");

@@ -15,6 +15,8 @@ namespace RadioDevice
     static class Program
     {
         static SerialPort port;
+        static bool inside;
+        static int page;
 
         static void Reply(string text)
         {
@@ -24,19 +26,19 @@ namespace RadioDevice
             port.Write(text);
         }
 
-        static bool FrameIsGood(byte[] frame, bool inside)
+        static bool FrameIsGood(byte[] frame)
         {
-            int length = inside ? 512 : 256;
             int sum = 0;
-            for (int i = 0; i < length; i++)
+            for (int i = 0; i < page; i++)
                 sum += inside ? frame[i] ^ 0x33 : frame[i];
-            bool good = frame[length] == (byte)(sum >> 8) && frame[length + 1] == (byte)sum;
-            return inside ? good && frame[length + 2] == 0x03 : good;
+            bool good = frame[page] == (byte)(sum >> 8) && frame[page + 1] == (byte)sum;
+            return inside ? good && frame[page + 2] == 0x03 : good;
         }
 
         static void Main(string[] args)
         {
-            bool inside = args[0] == "inside";
+            inside = args[0] == "inside";
+            page = inside ? 512 : 256;
             var image = new List<byte>();
             var command = new StringBuilder();
             int boots = 0;
@@ -67,10 +69,10 @@ namespace RadioDevice
                     byte[] frame = new byte[515];
                     for (int read = 0; read < frame.Length; )
                         read += port.Read(frame, read, frame.Length - read);
-                    if (FrameIsGood(frame, inside))
+                    if (FrameIsGood(frame))
                     {
-                        image.AddRange(new ArraySegment<byte>(frame, 0, inside ? 512 : 256));
-                        Console.WriteLine("page " + image.Count / (inside ? 512 : 256) + " write OK");
+                        image.AddRange(new ArraySegment<byte>(frame, 0, page));
+                        Console.WriteLine("page " + image.Count / page + " write OK");
                         Reply("\r\nwrite OK\r\n");
                     }
                     else
