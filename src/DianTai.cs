@@ -131,9 +131,6 @@ namespace DianTai
         {
             InitializeComponent();
             Load += new EventHandler(SerialPortLoad);
-            // With the check off, the worker threads can set labels, the progress bar and buttons
-            // without an InvalidOperationException.
-            CheckForIllegalCrossThreadCalls = false;
         }
         /// <summary>
         /// 窗口初始化事件：查找所有可用串口
@@ -170,9 +167,9 @@ namespace DianTai
         private void buttonTurnOn_Click(object sender, EventArgs e)
         {
             serialPortx.WriteTimeout = 1000;
-            // -1 is SerialPort.InfiniteTimeout, so the ReadTo at step 2 of the built-in radio path
-            // never times out.
-            serialPortx.ReadTimeout = -1;
+            // The ReadTo at step 2 of the built-in radio path gives up after 100 ms, one tick of
+            // ProcessTimeOut, so that its thread sees the end of a run.
+            serialPortx.ReadTimeout = 100;
             serialPortx.NewLine = "\r\n";
             serialPortx.PortName = comboBoxSerialPort.Text;
             serialPortx.BaudRate = Convert.ToInt32(comboBoxBaudRate.Text);
@@ -259,6 +256,8 @@ namespace DianTai
                         textBoxBrowse.Text = null;
                         progressBar1.Value = 0;
                         DWNInfo.CntNum = 0;
+                        if (BinRead != null)
+                            BinRead.Close();
                         fs = new FileStream(OpenDWNFile.FileName, FileMode.Open, FileAccess.Read);
                         BinRead = new BinaryReader(fs);//BinaryReader映射处理
                         DWNInfo.Len = BinRead.BaseStream.Length;
@@ -306,6 +305,8 @@ namespace DianTai
                         textBoxBrowse.Text = null;
                         progressBar1.Value = 0;
                         DWNInfo.CntNum = 0;
+                        if (BinRead != null)
+                            BinRead.Close();
                         fs = new FileStream(OpenDWNFile.FileName, FileMode.Open, FileAccess.Read);
                         BinRead = new BinaryReader(fs);//BinaryReader映射处理
                         DWNInfo.Len = BinRead.BaseStream.Length;
@@ -393,7 +394,7 @@ namespace DianTai
                       chksum += TmpData;//求和校验
                      DWNInfo.CntNum++;
                   }
-                  progressBar1.Value = DWNInfo.CntNum;
+                  Invoke((MethodInvoker)delegate { progressBar1.Value = DWNInfo.CntNum; });
                  // The sum is split high byte first, and the byte casts keep only bits 0-15. For
                  // example, a sum of 0x1A2B3 sends 0xA2 then 0xB3. 512 bytes of 0xFF already sum
                  // to 130560 (0x1FE00), which is more than 16 bits.
@@ -419,14 +420,17 @@ namespace DianTai
                         chksum += CMD_DATA_BYTE[i];//求和校验
                         DWNInfo.CntNum++;
                     }
-                    progressBar1.Value = DWNInfo.CntNum;
-                    // Integer percentage. For example, CntNum 512 of Len 1000 shows 51%.
-                    labelProcess.Text = (Convert.ToString(DWNInfo.CntNum * 100 / DWNInfo.Len))+"%";
+                    Invoke((MethodInvoker)delegate
+                    {
+                        progressBar1.Value = DWNInfo.CntNum;
+                        // Integer percentage. For example, CntNum 512 of Len 1000 shows 51%.
+                        labelProcess.Text = (Convert.ToString(DWNInfo.CntNum * 100 / DWNInfo.Len))+"%";
+                    });
                     chks0 = chksum >> 8;
                     chks1 = chksum;
                     CMD_DATA_BYTE[256] = (byte)chks0;//校验高位
                     CMD_DATA_BYTE[257] = (byte)chks1;//校验低位
-                    serialPortx.Write(CMD_DATA_BYTE, 0, CMD_DATA_BYTE.Length);
+                    serialPortx.Write(CMD_DATA_BYTE, 0, 258);
                 }
             }
             /////////////////////6、下载结束////////////////////////////////////////
@@ -435,13 +439,17 @@ namespace DianTai
                 serialPortx.Write(CMD_FINISH_BYTE, 0, CMD_FINISH_BYTE.Length);
                 DWNInfo.CntNum = 0;
                 UpdateProcess.Step = 255;
-                buttonUpdateStart.Enabled = true;
-                buttonUpdataStop.Enabled = false;
-                buttonBrowse.Enabled = true;
-                labelTips.Visible = false;
-                labelProcess.Text = ((DWNInfo.CntNum * 100) / DWNInfo.Len).ToString()+"%";
-                if (MessageBox.Show("软件更新成功！", "电台更新软件", MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK)
-                    UpdateProcess.IsComplete = true;
+                Invoke((MethodInvoker)delegate
+                {
+                    buttonUpdateStart.Enabled = true;
+                    buttonUpdataStop.Enabled = false;
+                    buttonBrowse.Enabled = true;
+                    buttonOff.Enabled = true;
+                    labelTips.Visible = false;
+                    labelProcess.Text = ((DWNInfo.CntNum * 100) / DWNInfo.Len).ToString()+"%";
+                    if (MessageBox.Show("软件更新成功！", "电台更新软件", MessageBoxButtons.OK, MessageBoxIcon.Information) == DialogResult.OK)
+                        UpdateProcess.IsComplete = true;
+                });
             }
         }
 
@@ -476,8 +484,8 @@ namespace DianTai
                         {
                             DWNInfo.ErrorCnt = 0;
                             UpdateProcess.Step = 2;
-                            // Setting IsSuccess hands the turn to DownLoadBin, which sends the
-                            // command for the new Step and clears the flag again.
+                            // Setting IsSuccess hands the turn to DownLoadBin, which clears the
+                            // flag again and sends the command for the new Step.
                             UpdateProcess.IsSuccess = true;
                         }
                     }
@@ -488,10 +496,17 @@ namespace DianTai
                     {
                         string s1 = "into boot";
 
-                        // With ReadTimeout at -1 this call waits with no limit until "into boot"
-                        // arrives. DiscardInBuffer then drops the rest of that reply so it cannot
-                        // upset the exact-length check at step 4.
-                        serialPortx.ReadTo(s1);
+                        // This call waits until "into boot" arrives, in turns of ReadTimeout
+                        // between which the loop checks IsComplete. DiscardInBuffer then drops the
+                        // rest of that reply so it cannot upset the exact-length check at step 4.
+                        try
+                        {
+                            serialPortx.ReadTo(s1);
+                        }
+                        catch (TimeoutException)
+                        {
+                            continue;
+                        }
                         serialPortx.DiscardInBuffer();
                         UpdateProcess.Step = 4;
                         UpdateProcess.IsSuccess = true;
@@ -539,7 +554,7 @@ namespace DianTai
                         {
                             DWNInfo.ErrorCnt = 0;
                             UpdateProcess.Step = 5;
-                            labelTips.Text = "更新中....";
+                            Invoke((MethodInvoker)delegate { labelTips.Text = "更新中...."; });
                             UpdateProcess.IsSuccess = true;
                         }
                     }
@@ -590,11 +605,14 @@ namespace DianTai
                             {
                                 DWNInfo.LastPage = true;
                                 UpdateProcess.Step = 7;
-                                radioButtonCTRL.Enabled = true;
-                                radioButtonINSIDE.Enabled = true;
-                                buttonUpdateStart.Enabled = true;
-                                progressBar1.Value = 0;
-                                labelTips.Visible = false;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    radioButtonCTRL.Enabled = true;
+                                    radioButtonINSIDE.Enabled = true;
+                                    buttonUpdateStart.Enabled = true;
+                                    progressBar1.Value = 0;
+                                    labelTips.Visible = false;
+                                });
                                 DWNInfo.CntNum = 0;
                                 UpdateProcess.IsSuccess = true;
                                 break;
@@ -630,8 +648,10 @@ namespace DianTai
                 // and only while the time limit has not been reached.
                 if ((UpdateProcess.IsSuccess == true) && (TimeOutCnt < 30))
                 {
-                    ProcessSendData();
+                    // The flag is cleared before the send, so an ack that comes back before Write
+                    // returns still counts.
                     UpdateProcess.IsSuccess = false;
+                    ProcessSendData();
                     // Resetting the counter after each send makes the limit apply to each step,
                     // not to the whole transfer.
                     TimeOutCnt = 1;
@@ -639,10 +659,13 @@ namespace DianTai
                 else if (TimeOutCnt >= 30)
                 {
                     UpdateProcess.IsComplete = true;
-                    if (MessageBox.Show("更新超时，请重试！", "电台更新软件", MessageBoxButtons.OK, MessageBoxIcon.Warning) == DialogResult.OK)
+                    Invoke((MethodInvoker)delegate
                     {
-                        buttonUpdataStop_Click(new object(), new EventArgs()); ;
-                    }
+                        if (MessageBox.Show("更新超时，请重试！", "电台更新软件", MessageBoxButtons.OK, MessageBoxIcon.Warning) == DialogResult.OK)
+                        {
+                            buttonUpdataStop_Click(new object(), new EventArgs()); ;
+                        }
+                    });
                 }
             }
         }
@@ -697,6 +720,7 @@ namespace DianTai
                 buttonUpdataStop.Enabled = true;
                 buttonUpdateStart.Enabled = false;
                 buttonBrowse.Enabled = false;
+                buttonOff.Enabled = false;
                 UpdateProcess.Step = 1;
 
                 if ((radioButtonCTRL.Checked == true || radioButtonINSIDE.Checked == true))
@@ -777,6 +801,7 @@ namespace DianTai
             buttonUpdateStart.Enabled = true;
             buttonUpdataStop.Enabled = false;
             buttonBrowse.Enabled = true;
+            buttonOff.Enabled = true;
             labelTips.Visible = false;
             labelProcess.Text = ((DWNInfo.CntNum * 100) / DWNInfo.Len).ToString() + "%";
             progressBar1.Value = 0;

@@ -91,7 +91,9 @@ namespace DianTai.Tests
             {
                 w.StartUpdate("radioButtonINSIDE", ".dwn", 1000);
                 Assert.True(w.Enabled("buttonUpdataStop"));
+                Assert.False(w.Enabled("buttonOff"));
                 w.Click("buttonUpdataStop");
+                Assert.True(w.Enabled("buttonOff"));
                 Assert.True(w.Enabled("buttonUpdateStart"));
                 Assert.True(w.Enabled("buttonBrowse"));
                 Assert.False(w.Enabled("buttonUpdataStop"));

@@ -15,7 +15,17 @@ namespace DianTai.Tests
         [Fact]
         public void BuiltInRadioUpdateOfPartialPage() => Update("inside", "radioButtonINSIDE", ".dwn", 1300, 512);
 
-        static void Update(string device, string target, string extension, int size, int page)
+        [Fact]
+        public void UpdateAfterBuiltInRadioTimedOutWaitingForIntoBoot() =>
+            Update("ctrl", "radioButtonCTRL", ".upg", 1000, 256, w =>
+            {
+                // A control board acks both handshakes, but never says "into boot".
+                w.StartUpdate("radioButtonINSIDE", ".dwn", 1300);
+                Assert.Equal("更新超时，请重试！", w.Message(seconds: 10));
+                Assert.True(Window.Until(() => w.Enabled("buttonUpdateStart")));
+            });
+
+        static void Update(string device, string target, string extension, int size, int page, Action<Window> before = null)
         {
             string image = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
             var radio = Process.Start(new ProcessStartInfo("mono",
@@ -30,6 +40,7 @@ namespace DianTai.Tests
                 Assert.StartsWith(device + " on ", radio.StandardOutput.ReadLine());
                 using (var w = new Window())
                 {
+                    before?.Invoke(w);
                     string file = w.StartUpdate(target, extension, size);
                     Assert.Equal("软件更新成功！", w.Message(seconds: 30));
                     byte[] sent = File.ReadAllBytes(file);

@@ -28,6 +28,8 @@ namespace DianTai.Tests
             thread = new Thread(() =>
             {
                 Form = new DianTai();
+                // A worker thread that touches a control without Invoke then throws.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 Form.Shown += (s, e) => shown.Set();
                 Application.Run(Form);
             });
@@ -92,7 +94,7 @@ namespace DianTai.Tests
         {
             Click("buttonBrowse");
             var dialog = Dialog(f => f.Text == "Open");
-            dialog.Invoke((Action)(() => All(dialog).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path));
+            dialog.Invoke((Action)(() => All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path));
             Press(dialog, "Open");
             Assert.True(Until(() => Text("textBoxBrowse") == path));
         }

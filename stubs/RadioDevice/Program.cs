@@ -1,14 +1,14 @@
 // Stand-in for the radio at the far end of the serial line. It plays one device, a control board
 // (ctrl, 256-byte pages) or a built-in radio (inside, 512-byte pages), answers DianTai's upgrade
-// commands as that device would, and at the finish command ("ISP finish", the bytes of
-// CMD_FINISH_BYTE) writes the image it received to a file.
+// commands as that device would, at once, and at the finish command ("ISP finish", the bytes of
+// CMD_FINISH_BYTE) writes the image it received to a file. A command counts only when nothing
+// else came before it since the last one, so stray bytes on the line leave it unanswered.
 // Usage: mono RadioDevice.exe ctrl|inside PORT IMAGE
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Text;
-using System.Threading;
 
 namespace RadioDevice
 {
@@ -17,14 +17,6 @@ namespace RadioDevice
         static SerialPort port;
         static bool inside;
         static int page;
-
-        static void Reply(string text)
-        {
-            // A real line and device take time to answer; DianTai drops an ack that comes back
-            // before its Write returns.
-            Thread.Sleep(10);
-            port.Write(text);
-        }
 
         static bool FrameIsGood(byte[] frame)
         {
@@ -50,35 +42,36 @@ namespace RadioDevice
             {
                 command.Append((char)port.ReadByte());
                 string text = command.ToString();
-                if (text.EndsWith("@$*%&#'\"", StringComparison.Ordinal))
+                if (text == "@$*%&#'\"")
                 {
                     boots++;
                     Console.WriteLine("boot " + boots);
-                    Reply(inside && boots == 2 ? "\r\nACK\r\ninto boot\r\n" : "\r\nACK");
+                    port.Write(inside && boots == 2 ? "\r\nACK\r\ninto boot\r\n" : "\r\nACK");
                 }
-                else if (text.EndsWith("boot_start", StringComparison.Ordinal))
+                else if (text == "boot_start")
                 {
                     Console.WriteLine("boot_start");
                     image.Clear();
-                    Reply("\r\nboot start\r\n");
+                    port.Write("\r\nboot start\r\n");
                 }
-                else if (text.EndsWith("write page", StringComparison.Ordinal))
+                else if (text == "write page")
                 {
                     Console.WriteLine("write page");
-                    Reply("\r\nget page\r\n");
-                    byte[] frame = new byte[515];
+                    port.Write("\r\nget page\r\n");
+                    // A frame is the page, two sum bytes and, from a built-in radio, a stop byte.
+                    byte[] frame = new byte[inside ? page + 3 : page + 2];
                     for (int read = 0; read < frame.Length; )
                         read += port.Read(frame, read, frame.Length - read);
                     if (FrameIsGood(frame))
                     {
                         image.AddRange(new ArraySegment<byte>(frame, 0, page));
                         Console.WriteLine("page " + image.Count / page + " write OK");
-                        Reply("\r\nwrite OK\r\n");
+                        port.Write("\r\nwrite OK\r\n");
                     }
                     else
                         Console.WriteLine("page with a wrong sum, no answer");
                 }
-                else if (text.EndsWith("ISP finish", StringComparison.Ordinal))
+                else if (text == "ISP finish")
                 {
                     File.WriteAllBytes(args[2], image.ToArray());
                     Console.WriteLine("ISP finish: " + image.Count + " bytes written to " + args[2]);
