@@ -205,7 +205,7 @@ namespace DianTai
                     labelSerialStatus.Text = "串口状态：已打开 ";
                     // Step 255 is idle. No worker sends anything until the start button sets Step
                     // 1.
-                    UpdateProcess.Step = 255;
+                    UpdateProcess.Step = ID_CMD_UPDATE_BOOT_IGNORE;
                 }
             }
             catch (Exception ex)
@@ -341,27 +341,27 @@ namespace DianTai
         private void ProcessSendData()
         {
             /////////////////////1、建立连接////////////////////////////////////////
-            if (UpdateProcess.Step == 1)
+            if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_FIRST)
             {
                 serialPortx.Write(CMD_BOOT_BYTE, 0, CMD_BOOT_BYTE.Length);
             }
             /////////////////////2、建立连接////////////////////////////////////////
-            else if (UpdateProcess.Step == 2)
+            else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_SECOND)
             {
                 serialPortx.Write(CMD_BOOT_BYTE, 0, CMD_BOOT_BYTE.Length);
             }
             /////////////////////3、开始下载//////////////////////////////////////
-            else if (UpdateProcess.Step == 4)
+            else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_START)
             {
                 serialPortx.Write(CMD_START_BYTE, 0, CMD_START_BYTE.Length);
             }
             /////////////////////4、请求页地址//////////////////////////////////////
-            else if (UpdateProcess.Step == 5)
+            else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_PAGE)
             {
                 serialPortx.Write(CMD_PAGE_BYTE, 0, CMD_PAGE_BYTE.Length);
             }
             /////////////////////5、下载数据////////////////////////////////////////
-            else if (UpdateProcess.Step == 6)
+            else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_CODE)
             {
                 // Seeking to CntNum before every frame keeps the stream position tied to the byte
                 // counter, which also counts the 0xFF padding, so each frame starts at the offset
@@ -434,11 +434,11 @@ namespace DianTai
                 }
             }
             /////////////////////6、下载结束////////////////////////////////////////
-            else if (UpdateProcess.Step == 7)
+            else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_FINISH)
             {
                 serialPortx.Write(CMD_FINISH_BYTE, 0, CMD_FINISH_BYTE.Length);
                 DWNInfo.CntNum = 0;
-                UpdateProcess.Step = 255;
+                UpdateProcess.Step = ID_CMD_UPDATE_BOOT_IGNORE;
                 Invoke((MethodInvoker)delegate
                 {
                     buttonUpdateStart.Enabled = true;
@@ -460,7 +460,7 @@ namespace DianTai
         {
             while (!UpdateProcess.IsComplete)
             {
-                if (UpdateProcess.Step == 1)
+                if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_FIRST)
                 {
                     // An ack is only parsed when exactly its length is waiting. A shorter or
                     // longer backlog stays in the buffer and this step waits until DownLoadBin
@@ -483,14 +483,14 @@ namespace DianTai
                         if (CMD_CAMP_CNT == ACK_BOOT_BYTE.Length)
                         {
                             DWNInfo.ErrorCnt = 0;
-                            UpdateProcess.Step = 2;
+                            UpdateProcess.Step = ID_CMD_UPDATE_BOOT_SECOND;
                             // Setting IsSuccess hands the turn to DownLoadBin, which clears the
                             // flag again and sends the command for the new Step.
                             UpdateProcess.IsSuccess = true;
                         }
                     }
                 }
-                else if (UpdateProcess.Step == 2)
+                else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_SECOND)
                 {
                     if (radioButtonINSIDE.Checked == true)
                     {
@@ -508,7 +508,7 @@ namespace DianTai
                             continue;
                         }
                         serialPortx.DiscardInBuffer();
-                        UpdateProcess.Step = 4;
+                        UpdateProcess.Step = ID_CMD_UPDATE_BOOT_START;
                         UpdateProcess.IsSuccess = true;
                      }
                     else if (radioButtonCTRL.Checked == true)
@@ -530,13 +530,13 @@ namespace DianTai
                             if (CMD_CAMP_CNT == ACK_BOOT_BYTE.Length)
                             {
                                 DWNInfo.ErrorCnt = 0;
-                                UpdateProcess.Step = 4;
+                                UpdateProcess.Step = ID_CMD_UPDATE_BOOT_START;
                                 UpdateProcess.IsSuccess = true;
                             }
                         }
                     }
                 }
-                else if (UpdateProcess.Step == 4)
+                else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_START)
                 {
                     if (serialPortx.BytesToRead == ACK_START_BYTE.Length)
                     {
@@ -553,14 +553,14 @@ namespace DianTai
                         if (CMD_CAMP_CNT == ACK_START_BYTE.Length)
                         {
                             DWNInfo.ErrorCnt = 0;
-                            UpdateProcess.Step = 5;
+                            UpdateProcess.Step = ID_CMD_UPDATE_BOOT_PAGE;
                             Invoke((MethodInvoker)delegate { labelTips.Text = "更新中...."; });
                             UpdateProcess.IsSuccess = true;
                         }
                     }
                 }
 
-                else if (UpdateProcess.Step == 5)
+                else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_PAGE)
                 {
                     if (serialPortx.BytesToRead == ACK_PAGE_BYTE.Length)
                     {
@@ -576,12 +576,12 @@ namespace DianTai
                         }
                         if (CMD_CAMP_CNT == ACK_PAGE_BYTE.Length)
                         {
-                            UpdateProcess.Step = 6;
+                            UpdateProcess.Step = ID_CMD_UPDATE_BOOT_CODE;
                             UpdateProcess.IsSuccess = true;
                         }
                     }
                 }
-                else if (UpdateProcess.Step == 6)
+                else if (UpdateProcess.Step == ID_CMD_UPDATE_BOOT_CODE)
                 {
                     if (serialPortx.BytesToRead == ACK_DATA_BYTE.Length)
                     {
@@ -604,7 +604,7 @@ namespace DianTai
                             if (DWNInfo.CntNum >= DWNInfo.Len)
                             {
                                 DWNInfo.LastPage = true;
-                                UpdateProcess.Step = 7;
+                                UpdateProcess.Step = ID_CMD_UPDATE_BOOT_FINISH;
                                 Invoke((MethodInvoker)delegate
                                 {
                                     radioButtonCTRL.Enabled = true;
@@ -620,7 +620,7 @@ namespace DianTai
                             DWNInfo.LastPage = false;
                             // Go back to requesting the next page. Each page is a step 5 request
                             // followed by a step 6 frame.
-                            UpdateProcess.Step = 5;
+                            UpdateProcess.Step = ID_CMD_UPDATE_BOOT_PAGE;
                             UpdateProcess.IsSuccess = true;
 
                             UpdateProcess.IsComplete = false;
@@ -721,7 +721,7 @@ namespace DianTai
                 buttonUpdateStart.Enabled = false;
                 buttonBrowse.Enabled = false;
                 buttonOff.Enabled = false;
-                UpdateProcess.Step = 1;
+                UpdateProcess.Step = ID_CMD_UPDATE_BOOT_FIRST;
 
                 if ((radioButtonCTRL.Checked == true || radioButtonINSIDE.Checked == true))
                 {
@@ -797,7 +797,7 @@ namespace DianTai
             UpdateProcess.IsComplete = true;
             Thread.Sleep(100);
             DWNInfo.CntNum = 0;
-            UpdateProcess.Step = 255;
+            UpdateProcess.Step = ID_CMD_UPDATE_BOOT_IGNORE;
             buttonUpdateStart.Enabled = true;
             buttonUpdataStop.Enabled = false;
             buttonBrowse.Enabled = true;
