@@ -142,13 +142,11 @@ namespace DianTai
             try
             {
                 comboBoxSerialPort.Items.Clear();
-                string strPortName;
                 string[] ArrayPortNames = SerialPort.GetPortNames();
 
                 for (int i = 0; i < ArrayPortNames.Length; i++)
                 {
-                    strPortName = ArrayPortNames[i];
-                    comboBoxSerialPort.Items.Add(strPortName);
+                    comboBoxSerialPort.Items.Add(ArrayPortNames[i]);
                 }
                 // With no ports, index 0 is out of range, and the exception lands in the catch
                 // below.
@@ -240,7 +238,6 @@ namespace DianTai
         {
             if (radioButtonCTRL.Checked == true)
             {
-                FolderBrowserDialog dialog = new FolderBrowserDialog();
                 OpenDWNFile.InitialDirectory = Application.StartupPath + "\\";
                 OpenDWNFile.RestoreDirectory = true;
                 OpenDWNFile.Filter = "(*.upg)|*.upg";
@@ -273,12 +270,10 @@ namespace DianTai
                         // would throw ArgumentOutOfRangeException.
                         if ((progressBar1.Maximum % 512) != 0)
                         {
-                            int cnt = (int)progressBar1.Maximum % 512;
-                            cnt = 512 - cnt;
-                            progressBar1.Maximum = progressBar1.Maximum + cnt;
+                            progressBar1.Maximum += 512 - progressBar1.Maximum % 512;
                         }
                         textBoxDWNBinFileSize.Text = DWNInfo.Len.ToString();
-                        textBoxBrowse.Text = OpenDWNFile.FileName.ToString();
+                        textBoxBrowse.Text = OpenDWNFile.FileName;
                         buttonUpdateStart.Enabled = true;
                     }
                     catch
@@ -289,7 +284,6 @@ namespace DianTai
             }
             else if (radioButtonINSIDE.Checked == true)
             {
-                FolderBrowserDialog dialog = new FolderBrowserDialog();
                 OpenDWNFile.InitialDirectory = Application.StartupPath + "\\";
                 OpenDWNFile.RestoreDirectory = true;
                 OpenDWNFile.Filter = "(*.dwn)|*.dwn";
@@ -314,12 +308,10 @@ namespace DianTai
                         progressBar1.Maximum = Convert.ToInt32(DWNInfo.Len);
                         if ((progressBar1.Maximum % 512) != 0)
                         {
-                            int cnt = (int)progressBar1.Maximum % 512;
-                            cnt = 512 - cnt;
-                            progressBar1.Maximum = progressBar1.Maximum + cnt;
+                            progressBar1.Maximum += 512 - progressBar1.Maximum % 512;
                         }
                         textBoxDWNBinFileSize.Text = DWNInfo.Len.ToString();
-                        textBoxBrowse.Text = OpenDWNFile.FileName.ToString();
+                        textBoxBrowse.Text = OpenDWNFile.FileName;
                         buttonUpdateStart.Enabled = true;
                     }
                     catch
@@ -368,8 +360,6 @@ namespace DianTai
                 // CntNum reports.
                 BinRead.BaseStream.Seek(DWNInfo.CntNum, SeekOrigin.Begin);
                 int chksum = 0;
-                int chks0 = 0;
-                int chks1 = 0;
                 if (radioButtonINSIDE.Checked == true)
                 {
                   for (int i = 0; i < 512; i++)
@@ -386,22 +376,17 @@ namespace DianTai
                       {
                           CMD_DATA_BYTE[i] = BinRead.ReadByte();
                       }
-                      byte TmpData;
-                      TmpData = CMD_DATA_BYTE[i];
                       // Only the checksum is taken over each byte XOR 0x33. The data bytes
                       // themselves go out unchanged.
-                      TmpData = (byte)(TmpData ^ 0x33);
-                      chksum += TmpData;//求和校验
+                      chksum += CMD_DATA_BYTE[i] ^ 0x33;//求和校验
                      DWNInfo.CntNum++;
                   }
                   Invoke((MethodInvoker)delegate { progressBar1.Value = DWNInfo.CntNum; });
                  // The sum is split high byte first, and the byte casts keep only bits 0-15. For
                  // example, a sum of 0x1A2B3 sends 0xA2 then 0xB3. 512 bytes of 0xFF already sum
                  // to 130560 (0x1FE00), which is more than 16 bits.
-                 chks0 = chksum >> 8;
-                 chks1 = chksum;
-                 CMD_DATA_BYTE[512] = (byte)chks0;//校验高位
-                 CMD_DATA_BYTE[513] = (byte)chks1;//校验低位
+                 CMD_DATA_BYTE[512] = (byte)(chksum >> 8);//校验高位
+                 CMD_DATA_BYTE[513] = (byte)chksum;//校验低位
                  CMD_DATA_BYTE[514] = 0x03;//停止位
                  serialPortx.Write(CMD_DATA_BYTE, 0, CMD_DATA_BYTE.Length);
                 }
@@ -426,10 +411,8 @@ namespace DianTai
                         // Integer percentage. For example, CntNum 512 of Len 1000 shows 51%.
                         labelProcess.Text = (Convert.ToString(DWNInfo.CntNum * 100 / DWNInfo.Len))+"%";
                     });
-                    chks0 = chksum >> 8;
-                    chks1 = chksum;
-                    CMD_DATA_BYTE[256] = (byte)chks0;//校验高位
-                    CMD_DATA_BYTE[257] = (byte)chks1;//校验低位
+                    CMD_DATA_BYTE[256] = (byte)(chksum >> 8);//校验高位
+                    CMD_DATA_BYTE[257] = (byte)chksum;//校验低位
                     serialPortx.Write(CMD_DATA_BYTE, 0, 258);
                 }
             }
@@ -494,14 +477,12 @@ namespace DianTai
                 {
                     if (radioButtonINSIDE.Checked == true)
                     {
-                        string s1 = "into boot";
-
                         // This call waits until "into boot" arrives, in turns of ReadTimeout
                         // between which the loop checks IsComplete. DiscardInBuffer then drops the
                         // rest of that reply so it cannot upset the exact-length check at step 4.
                         try
                         {
-                            serialPortx.ReadTo(s1);
+                            serialPortx.ReadTo("into boot");
                         }
                         catch (TimeoutException)
                         {
@@ -663,7 +644,7 @@ namespace DianTai
                     {
                         if (MessageBox.Show("更新超时，请重试！", "电台更新软件", MessageBoxButtons.OK, MessageBoxIcon.Warning) == DialogResult.OK)
                         {
-                            buttonUpdataStop_Click(new object(), new EventArgs()); ;
+                            buttonUpdataStop_Click(new object(), new EventArgs());
                         }
                     });
                 }
