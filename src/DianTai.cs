@@ -95,7 +95,7 @@ namespace DianTai
         private GroupBox groupBoxSerialSet;
         private Label labelSerialPort;
         private ComboBox comboBoxSerialPort;
-        private Label label2;
+        private Label labelStopBit;
         private ComboBox comboBoxStopBit;
         private Label labelDataBit;
         private ComboBox comboBoxDataBit;
@@ -724,15 +724,15 @@ namespace DianTai
                     UpdateProcess.IsReSend = false;
                     // All three loops run until IsComplete is set. As background threads they do
                     // not keep the process alive after the form closes.
-                    Thread myThread = new Thread(new ThreadStart(ProcessTimeOut));
-                    myThread.IsBackground = true;
-                    myThread.Start();
-                    Thread myThread2 = new Thread(new ParameterizedThreadStart(DownLoadBin));
-                    myThread2.IsBackground = true;
-                    myThread2.Start();
-                    Thread myThread3 = new Thread(new ThreadStart(ProcessRecvData));
-                    myThread3.IsBackground = true;
-                    myThread3.Start();
+                    Thread timeOutThread = new Thread(new ThreadStart(ProcessTimeOut));
+                    timeOutThread.IsBackground = true;
+                    timeOutThread.Start();
+                    Thread downLoadThread = new Thread(new ParameterizedThreadStart(DownLoadBin));
+                    downLoadThread.IsBackground = true;
+                    downLoadThread.Start();
+                    Thread recvThread = new Thread(new ThreadStart(ProcessRecvData));
+                    recvThread.IsBackground = true;
+                    recvThread.Start();
                 }
                 else
                 {
@@ -814,7 +814,7 @@ namespace DianTai
             this.comboBoxBaudRate = new System.Windows.Forms.ComboBox();
             this.buttonOff = new System.Windows.Forms.Button();
             this.buttonTurnOn = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.labelStopBit = new System.Windows.Forms.Label();
             this.comboBoxStopBit = new System.Windows.Forms.ComboBox();
             this.labelDataBit = new System.Windows.Forms.Label();
             this.comboBoxDataBit = new System.Windows.Forms.ComboBox();
@@ -855,7 +855,7 @@ namespace DianTai
             this.groupBoxSerialSet.Controls.Add(this.comboBoxBaudRate);
             this.groupBoxSerialSet.Controls.Add(this.buttonOff);
             this.groupBoxSerialSet.Controls.Add(this.buttonTurnOn);
-            this.groupBoxSerialSet.Controls.Add(this.label2);
+            this.groupBoxSerialSet.Controls.Add(this.labelStopBit);
             this.groupBoxSerialSet.Controls.Add(this.comboBoxStopBit);
             this.groupBoxSerialSet.Controls.Add(this.labelDataBit);
             this.groupBoxSerialSet.Controls.Add(this.comboBoxDataBit);
@@ -944,14 +944,14 @@ namespace DianTai
             this.buttonTurnOn.UseVisualStyleBackColor = true;
             this.buttonTurnOn.Click += new System.EventHandler(this.buttonTurnOn_Click);
             // 
-            // label2
+            // labelStopBit
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(13, 120);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(53, 12);
-            this.label2.TabIndex = 5;
-            this.label2.Text = "停止位：";
+            this.labelStopBit.AutoSize = true;
+            this.labelStopBit.Location = new System.Drawing.Point(13, 120);
+            this.labelStopBit.Name = "labelStopBit";
+            this.labelStopBit.Size = new System.Drawing.Size(53, 12);
+            this.labelStopBit.TabIndex = 5;
+            this.labelStopBit.Text = "停止位：";
             // 
             // comboBoxStopBit
             // 
